@@ -15,16 +15,23 @@ for (int i = 0; i < 3; i++)
 }
 piece.moveAllowed = true;
 
+SpriteRenderer Card<T>(string name) where T : MonoBehaviour, new()
+{
+    var card = new GameObject(name);
+    card.SetActive(false);
+    var rend = card.AddComponent<SpriteRenderer>();
+    card.AddComponent<T>();
+    return rend;
+}
+var cards = new[] { Card<CardsFactGen>("Fact card"), Card<CardsTruthGen>("Truth card"), Card<CardsDareGen>("Dare card") };
 var fact = new GameObject("Fact").AddComponent<CardFact>();
-fact.Panel = new GameObject("Panel");
-fact.Panel.SetActive(false);
+fact.Panel = cards[0].gameObject;
 fact.OpenPanel();
 var popup = new GameObject("Popup").AddComponent<popupfact>();
-popup.popUp = new GameObject("PopUp");
-popup.popUp.SetActive(false);
+popup.popUp = cards[1].gameObject;
 popup.aktif = true;
 popup.gameObject.SendMessage("OnMouseDown");
-var shown = new[] { fact.Panel, popup.popUp };
+cards[2].gameObject.SetActive(true);
 
 for (int frame = 1; Application.isPlaying; frame++)
 {
@@ -32,9 +39,9 @@ for (int frame = 1; Application.isPlaying; frame++)
     if (frame % 60 == 0 || piece.waypointIndex == 3)
     {
         Console.WriteLine($"{frame / 60f:0.00} s: piece at ({piece.transform.position.x}, {piece.transform.position.y})");
-        foreach (var thing in shown)
+        foreach (var card in cards)
         {
-            Console.WriteLine($"  {thing.name} shows: {thing.activeSelf}");
+            Console.WriteLine($"  {card.gameObject.name} shows: {card.gameObject.activeSelf}, on {card.sprite.name}");
         }
     }
     if (piece.waypointIndex == 3)

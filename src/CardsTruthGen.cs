@@ -9,8 +9,8 @@ public class CardsTruthGen : MonoBehaviour
     private SpriteRenderer rend;
     private bool coroutineAllowed = true;
 
-    // Start is called before the first frame update
-    void Start()
+    // Awake is called when the script is loaded, before OnEnable starts the shuffle
+    void Awake()
     {
         rend = GetComponent<SpriteRenderer>();
         CardsTruth = Resources.LoadAll<Sprite>("CardsTruth/"); // Memuat sprite dari folder CardsTruth

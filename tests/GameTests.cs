@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -66,5 +68,30 @@ public class GameTests
         Assert.Equal("Board", SceneManager.activeScene);
         new GameObject("Exit").AddComponent<ExitGame>().Exit();
         Assert.False(Application.isPlaying);
+    }
+
+    [Theory]
+    [InlineData(typeof(CardsTruthGen), "Truth")]
+    [InlineData(typeof(CardsDareGen), "Dare")]
+    [InlineData(typeof(CardsFactGen), "Fact")]
+    public void CardShufflesThroughItsDeckThenStops(Type generator, string deck)
+    {
+        var card = new GameObject(deck);
+        card.SetActive(false);
+        var rend = card.AddComponent<SpriteRenderer>();
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(generator).Invoke(card, null);
+        Assert.Equal(deck + "9", rend.sprite.name);
+        card.SetActive(true);
+        var seen = new HashSet<string>();
+        for (int i = 0; i < 66; i++)
+        {
+            seen.Add(rend.sprite.name);
+            Engine.Frame(1f / 60);
+        }
+        var shown = rend.sprite;
+        Frames(60);
+        Assert.Same(shown, rend.sprite);
+        Assert.True(seen.Count > 1);
+        Assert.All(seen, name => Assert.Matches("^" + deck + "[0-9]$", name));
     }
 }
